@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 using Kernel;
@@ -27,6 +28,8 @@ namespace SmartView.CustomLogic
         static bool IsRunningWeb; //新增判断是否为Web
 
         IButton m_Button20;
+
+        Dictionary<string, ScriptTagWrapper> m_ScreenTags = new Dictionary<string, ScriptTagWrapper>();
 
         #endregion
 
@@ -76,13 +79,17 @@ namespace SmartView.CustomLogic
         //设置变量
         public void setScreenTag(string varName, ScriptTagWrapper tag)
         {
-
+            OnScreenTagChanging(varName);
+            m_ScreenTags[varName] = tag;
+            OnScreenTagChanged(varName);
         }
 
         //获取变量
         public ScriptTagWrapper getScreenTag(string varName)
         {
-            return null;
+            ScriptTagWrapper tag;
+            m_ScreenTags.TryGetValue(varName, out tag);
+            return tag;
         }
 
         //获取变量的当前值
