@@ -104,7 +104,7 @@ namespace SmartView.CustomLogic
                     arrayVar = screenTagExpr.Split('.');
                 }
 
-                string strScreenTagExpr = getScreenTag(arrayVar[0].Replace('#'.ToString(), ""))._Name.Split('/').Last();
+                string strScreenTagExpr = getScreenTag(arrayVar[0].Replace("#", ""))._Name.Split('/').Last();
                 if (arrayVar.Length > 1)
                 {
                     //假如是结构体变量
